@@ -22,7 +22,7 @@ namespace Calveren.Plugin
     public class CadObject
     {
         public string Kind;
-        public List<Point> Vertices = new List<Point>();
+        public List<Point> Vertices;
         public Dictionary<string, string> XData = new Dictionary<string, string>();
         public (byte R, byte G, byte B)? Color;
     }
