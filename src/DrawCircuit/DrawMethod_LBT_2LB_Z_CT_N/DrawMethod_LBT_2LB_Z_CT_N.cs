@@ -63,8 +63,8 @@ namespace DrawMethod_LBT_2LB_Z_CT_N
                     };
                     ulong objID1 = CCreateObject.CreatePline(ref CTPoint1[0], CTPoint1.Length, true);
                     ulong objID2 = CCreateObject.CreatePline(ref CTPoint2[0], CTPoint2.Length, true);
-                    ulong[] parameter = new ulong[] { objID1, objID2 };
-                    ulong retobjId = CCreateObject.LoftSolid(ref parameter[0], parameter.Length);
+                    ulong[] outlineIds = new ulong[] { objID1, objID2 };
+                    ulong retobjId = CCreateObject.LoftSolid(ref outlineIds[0], outlineIds.Length);
                     CCreateObject.ObjectDelete(objID1);
                     CCreateObject.ObjectDelete(objID2);
                     CCreateObject.ObjectTransform_Z(retobjId, fToNorthAngle);
